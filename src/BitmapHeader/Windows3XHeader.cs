@@ -150,9 +150,9 @@ namespace BitmapHeader
 			IsMem = false;
 			strFileName = Filename;
 
-			// Keeps only the part after the last backslash. With no backslash, LastIndexOf returns
+			// Keeps only the part after the last directory separator. With none, LastIndexOf returns
 			// -1 and Substring(0) keeps the whole name.
-			int iPos = Filename.LastIndexOf('\\');
+			int iPos = Filename.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
 
 			strFileName = Filename.Substring(iPos+1);
 
@@ -201,63 +201,24 @@ namespace BitmapHeader
 			IsMem = true;
 			data.Seek( 0, SeekOrigin.Begin );
 
-			Header3X.ImageFileType = ( UInt16 ) data.ReadByte();
-			Header3X.ImageFileType |=  (UInt16) (data.ReadByte() << 4 );
-			Header3X.FileSize = (UInt32) data.ReadByte();
-			Header3X.FileSize |=  (UInt32) ( data.ReadByte() << 4 );
-			Header3X.FileSize |=  (UInt32) ( data.ReadByte() << 8 );
-			Header3X.FileSize |=  (UInt32) ( data.ReadByte() << 12 );
-			Header3X.Reserved1 = ( UInt16 ) data.ReadByte();
-			Header3X.Reserved1 |= (UInt16) ( data.ReadByte() << 4 );
-			Header3X.Reserved2 = ( UInt16 ) data.ReadByte();
-			Header3X.Reserved2 |= (UInt16) ( data.ReadByte() << 4 );
-			Header3X.ImageDataOffset = ( UInt32 ) data.ReadByte();
-			Header3X.ImageDataOffset |= (UInt32) ( data.ReadByte() << 4 );
-			Header3X.ImageDataOffset |= (UInt32) ( data.ReadByte() << 8 );
-			Header3X.ImageDataOffset |= (UInt32) ( data.ReadByte() << 12 );
+			// Each field is read least significant byte first, in the same order as the file load.
+			Header3X.ImageFileType		= ReadUInt16( data );
+			Header3X.FileSize			= ReadUInt32( data );
+			Header3X.Reserved1			= ReadUInt16( data );
+			Header3X.Reserved2			= ReadUInt16( data );
+			Header3X.ImageDataOffset	= ReadUInt32( data );
 
-			InfoHeader3X.HeaderSize = ( UInt32 ) data.ReadByte();
-			InfoHeader3X.HeaderSize |= (UInt32) ( data.ReadByte() << 4 );
-			InfoHeader3X.HeaderSize |= (UInt32) ( data.ReadByte() << 8 );
-			InfoHeader3X.HeaderSize |= (UInt32) ( data.ReadByte() << 12 );
-			InfoHeader3X.ImageWidth = ( UInt32 ) data.ReadByte();
-			InfoHeader3X.ImageWidth |= (UInt32) ( data.ReadByte() << 4 );
-			InfoHeader3X.ImageWidth |= (UInt32) ( data.ReadByte() << 8 );
-			InfoHeader3X.ImageWidth |= (UInt32) ( data.ReadByte() << 12 );
-			InfoHeader3X.ImageHeight = ( UInt32 ) data.ReadByte();
-			InfoHeader3X.ImageHeight |= (UInt32) ( data.ReadByte() << 4 );
-			InfoHeader3X.ImageHeight |= (UInt32) ( data.ReadByte() << 8 );
-			InfoHeader3X.ImageHeight |= (UInt32) ( data.ReadByte() << 12 );
-
-			InfoHeader3X.NumberOfImagePlanes = ( UInt16 ) data.ReadByte();
-			InfoHeader3X.NumberOfImagePlanes |= (UInt16)( data.ReadByte() << 4 );
-			InfoHeader3X.BitsPerPixel = ( UInt16 ) data.ReadByte();
-			InfoHeader3X.BitsPerPixel |= (UInt16) ( data.ReadByte() << 4 );
-			InfoHeader3X.CompressionMethod = ( UInt32 ) data.ReadByte();
-			InfoHeader3X.CompressionMethod |= (UInt32) ( data.ReadByte() << 4 );
-			InfoHeader3X.CompressionMethod |= (UInt32) ( data.ReadByte() << 8 );
-			InfoHeader3X.CompressionMethod |= (UInt32) ( data.ReadByte() << 12 );
-			InfoHeader3X.SizeOfBitmap = ( UInt32 ) data.ReadByte();
-
-			InfoHeader3X.SizeOfBitmap |= (UInt32) ( data.ReadByte() << 4 );
-			InfoHeader3X.SizeOfBitmap |= (UInt32) ( data.ReadByte() << 8 );
-			InfoHeader3X.SizeOfBitmap |= (UInt32) ( data.ReadByte() << 12 );
-			InfoHeader3X.HorzResolution = ( UInt32 ) data.ReadByte();
-			InfoHeader3X.HorzResolution |= (UInt32) ( data.ReadByte() << 4 );
-			InfoHeader3X.HorzResolution |= (UInt32) ( data.ReadByte() << 8 );
-			InfoHeader3X.HorzResolution |= (UInt32) ( data.ReadByte() << 12 );
-			InfoHeader3X.VertResolution = ( UInt32 ) data.ReadByte();
-			InfoHeader3X.VertResolution |= (UInt32) ( data.ReadByte() << 4 );
-			InfoHeader3X.VertResolution |= (UInt32) ( data.ReadByte() << 8 );
-			InfoHeader3X.VertResolution |= (UInt32) ( data.ReadByte() << 12 );
-			InfoHeader3X.NumColorsUsed = ( UInt32 ) data.ReadByte();
-			InfoHeader3X.NumColorsUsed |= (UInt32) ( data.ReadByte() << 4 );
-			InfoHeader3X.NumColorsUsed |= (UInt32) ( data.ReadByte() << 8 );
-			InfoHeader3X.NumColorsUsed |= (UInt32) ( data.ReadByte() << 12 );
-			InfoHeader3X.NumSignificantColors = ( UInt32 ) data.ReadByte();
-			InfoHeader3X.NumSignificantColors |= (UInt32) ( data.ReadByte() << 4 );
-			InfoHeader3X.NumSignificantColors |= (UInt32) ( data.ReadByte() << 8 );
-			InfoHeader3X.NumSignificantColors |= (UInt32) ( data.ReadByte() << 12 );
+			InfoHeader3X.HeaderSize				= ReadUInt32( data );
+			InfoHeader3X.ImageWidth				= ReadUInt32( data );
+			InfoHeader3X.ImageHeight			= ReadUInt32( data );
+			InfoHeader3X.NumberOfImagePlanes	= ReadUInt16( data );
+			InfoHeader3X.BitsPerPixel			= ReadUInt16( data );
+			InfoHeader3X.CompressionMethod		= ReadUInt32( data );
+			InfoHeader3X.SizeOfBitmap			= ReadUInt32( data );
+			InfoHeader3X.HorzResolution			= ReadUInt32( data );
+			InfoHeader3X.VertResolution			= ReadUInt32( data );
+			InfoHeader3X.NumColorsUsed			= ReadUInt32( data );
+			InfoHeader3X.NumSignificantColors	= ReadUInt32( data );
 		} // LoadBitmapHeader...
 
 		/// <summary>

@@ -743,7 +743,7 @@ namespace FlatFieldProjectCore
 				// marker '_', "C:\img\shot_0042.bmp" gives folder "C:\img\", base "shot", number
 				// text "0042", and a padding template "0000". Number 43 then becomes
 				// "0000".Substring(2) + "43" = "0043", keeping the digit count of the first file.
-				strbitmapfilename = strbitmapsource.Substring(strbitmapsource.LastIndexOf("\\") + 1);
+				strbitmapfilename = strbitmapsource.Substring(strbitmapsource.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
 				strbitmapsource	= strbitmapsource.Substring(0, strbitmapsource.Length - strbitmapfilename.Length);
 				strbitmapfilename = strbitmapfilename.Substring(0, strbitmapfilename.LastIndexOf("."));
 	
@@ -950,7 +950,7 @@ namespace FlatFieldProjectCore
 								strBmpfilenumber = strbitmapstart.Substring(strBmpfilenumber.Length) + strBmpfilenumber.ToString();
 
 								SourceFileStr = strbitmapsource + strbitmapfilename + marker.ToString() + strBmpfilenumber.ToString() + ".bmp";
-								DestFileStr = Destinationpath + "\\" + strbitmapfilename + marker.ToString() + strBmpfilenumber.ToString() + ".bmp";
+								DestFileStr = Destinationpath + System.IO.Path.DirectorySeparatorChar + strbitmapfilename + marker.ToString() + strBmpfilenumber.ToString() + ".bmp";
 							}
 							catch
 							{
@@ -959,7 +959,7 @@ namespace FlatFieldProjectCore
 						
 							SourceFileStr = strbitmapsource + strbitmapfilename + marker.ToString() + strBmpfilenumber.ToString() + ".bmp";
 
-							DestFileStr = Destinationpath + "\\" + strbitmapfilename + marker.ToString() + strBmpfilenumber.ToString() + ".bmp";
+							DestFileStr = Destinationpath + System.IO.Path.DirectorySeparatorChar + strbitmapfilename + marker.ToString() + strBmpfilenumber.ToString() + ".bmp";
 
 							//////Wait for process thread to end
 
@@ -987,7 +987,7 @@ namespace FlatFieldProjectCore
 								Process01.DestFile = DestFileStr;
 								
 								//////Init: Handler
-								HTProcess01Start = new System.Threading.ThreadStart(Process01.HTProcess1L);
+								HTProcess01Start = GreyMode ? new System.Threading.ThreadStart(Process01.HTProcess1L) : new System.Threading.ThreadStart(Process01.HTProcess1B);
 								HTProcess01 = new System.Threading.Thread(HTProcess01Start);
 
 								//////Start: Process Thread
@@ -1003,7 +1003,7 @@ namespace FlatFieldProjectCore
 								Process02.DestFile = DestFileStr;
 
 								//////Init: Handler
-								HTProcess02Start = new System.Threading.ThreadStart(Process02.HTProcess1L);
+								HTProcess02Start = GreyMode ? new System.Threading.ThreadStart(Process02.HTProcess1L) : new System.Threading.ThreadStart(Process02.HTProcess1B);
 								HTProcess02 = new System.Threading.Thread(HTProcess02Start);
 
 								//////Start: Process Thread
@@ -1019,7 +1019,7 @@ namespace FlatFieldProjectCore
 								Process03.DestFile = DestFileStr;
 
 								//////Init: Handler
-								HTProcess03Start = new System.Threading.ThreadStart(Process03.HTProcess1L);
+								HTProcess03Start = GreyMode ? new System.Threading.ThreadStart(Process03.HTProcess1L) : new System.Threading.ThreadStart(Process03.HTProcess1B);
 								HTProcess03 = new System.Threading.Thread(HTProcess03Start);
 
 								//////Start: Process Thread
@@ -1035,7 +1035,7 @@ namespace FlatFieldProjectCore
 								Process04.DestFile = DestFileStr;
 
 								//////Init: Handler
-								HTProcess04Start = new System.Threading.ThreadStart(Process04.HTProcess1L);
+								HTProcess04Start = GreyMode ? new System.Threading.ThreadStart(Process04.HTProcess1L) : new System.Threading.ThreadStart(Process04.HTProcess1B);
 								HTProcess04 = new System.Threading.Thread(HTProcess04Start);
 
 								//////Start: Process Thread
@@ -1063,7 +1063,7 @@ namespace FlatFieldProjectCore
 
 							SourceFileStr = strbitmapsource + strbitmapfilename + marker.ToString() + strBmpfilenumber.ToString() + ".bmp";
 
-							DestFileStr = Destinationpath + "\\" + strbitmapfilename + marker.ToString() + strBmpfilenumber.ToString() + ".bmp";
+							DestFileStr = Destinationpath + System.IO.Path.DirectorySeparatorChar + strbitmapfilename + marker.ToString() + strBmpfilenumber.ToString() + ".bmp";
 
 							//////Wait for process thread to end
 
@@ -1088,7 +1088,7 @@ namespace FlatFieldProjectCore
 								Process01.DestFile = DestFileStr;
 								
 								//////Init: Handler
-								HTProcess01Start = new System.Threading.ThreadStart(Process01.HTProcess1L);
+								HTProcess01Start = GreyMode ? new System.Threading.ThreadStart(Process01.HTProcess1L) : new System.Threading.ThreadStart(Process01.HTProcess1B);
 								HTProcess01 = new System.Threading.Thread(HTProcess01Start);
 
 								//////Start: Process Thread
@@ -1104,7 +1104,7 @@ namespace FlatFieldProjectCore
 								Process02.DestFile = DestFileStr;
 
 								//////Init: Handler
-								HTProcess02Start = new System.Threading.ThreadStart(Process02.HTProcess1L);
+								HTProcess02Start = GreyMode ? new System.Threading.ThreadStart(Process02.HTProcess1L) : new System.Threading.ThreadStart(Process02.HTProcess1B);
 								HTProcess02 = new System.Threading.Thread(HTProcess02Start);
 
 								//////Start: Process Thread
@@ -1120,7 +1120,7 @@ namespace FlatFieldProjectCore
 								Process03.DestFile = DestFileStr;
 
 								//////Init: Handler
-								HTProcess03Start = new System.Threading.ThreadStart(Process03.HTProcess1L);
+								HTProcess03Start = GreyMode ? new System.Threading.ThreadStart(Process03.HTProcess1L) : new System.Threading.ThreadStart(Process03.HTProcess1B);
 								HTProcess03 = new System.Threading.Thread(HTProcess03Start);
 
 								//////Start: Process Thread
@@ -1148,7 +1148,7 @@ namespace FlatFieldProjectCore
 
 							SourceFileStr = strbitmapsource + strbitmapfilename + marker.ToString() + strBmpfilenumber.ToString() + ".bmp";
 
-							DestFileStr = Destinationpath + "\\" + strbitmapfilename + marker.ToString() + strBmpfilenumber.ToString() + ".bmp";
+							DestFileStr = Destinationpath + System.IO.Path.DirectorySeparatorChar + strbitmapfilename + marker.ToString() + strBmpfilenumber.ToString() + ".bmp";
 
 							//////Wait for process thread to end
 
@@ -1173,7 +1173,7 @@ namespace FlatFieldProjectCore
 								Process01.DestFile = DestFileStr;
 								
 								//////Init: Handler
-								HTProcess01Start = new System.Threading.ThreadStart(Process01.HTProcess1L);
+								HTProcess01Start = GreyMode ? new System.Threading.ThreadStart(Process01.HTProcess1L) : new System.Threading.ThreadStart(Process01.HTProcess1B);
 								HTProcess01 = new System.Threading.Thread(HTProcess01Start);
 
 								//////Start: Process Thread
@@ -1189,7 +1189,7 @@ namespace FlatFieldProjectCore
 								Process02.DestFile = DestFileStr;
 
 								//////Init: Handler
-								HTProcess02Start = new System.Threading.ThreadStart(Process02.HTProcess1L);
+								HTProcess02Start = GreyMode ? new System.Threading.ThreadStart(Process02.HTProcess1L) : new System.Threading.ThreadStart(Process02.HTProcess1B);
 								HTProcess02 = new System.Threading.Thread(HTProcess02Start);
 
 								//////Start: Process Thread
@@ -1222,6 +1222,7 @@ namespace FlatFieldProjectCore
 		public void Process_Mess(FlatFieldThread.FFT_NUM process_num, string mess)
 		{
 			FlatFieldThread.FFT_Mess p_message = new FlatFieldThread.FFT_Mess(this.Process_mess);
+			p_message(process_num, mess);
 		}	
 
 		/// <summary>
@@ -1239,8 +1240,8 @@ namespace FlatFieldProjectCore
 			HT_FFT_Pro_Num = FFT_process_num;
 
 			mess_type = mess;
-			mess_type = mess_type.Substring(0,mess_type.IndexOf(": ") +1);
-			mess_val = mess.Substring(mess.IndexOf(": "));
+			mess_type = mess_type.Substring(0,mess_type.IndexOf(": ") +2);
+			mess_val = mess.Substring(mess.IndexOf(": ") +2);
 
 			switch (mess_type)
 			{

@@ -219,7 +219,7 @@ namespace Main
 
 						//Post to textbox
 						lblFlatImage.Text = Project.FlatFile.Substring
-							(Project.FlatFile.LastIndexOf("\\") + 1);
+							(Project.FlatFile.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
 			
 						//Load file
 						tempmap = new Bitmap(Project.FlatFile);
@@ -297,7 +297,7 @@ namespace Main
 
 						//Post to textbox
 						lblDarkImage.Text = Project.DarkFile.Substring
-							(Project.DarkFile.LastIndexOf("\\") + 1);
+							(Project.DarkFile.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
 			
 						//Load file
 						tempmap = new Bitmap(Project.DarkFile);
@@ -369,7 +369,7 @@ namespace Main
 
 						//Post to textbox
 						lblSingleImage.Text = Project.RawFile.Substring
-							(Project.RawFile.LastIndexOf("\\") + 1);
+							(Project.RawFile.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
 
 					}
 					catch (Exception ex)
@@ -435,10 +435,10 @@ namespace Main
 						SourcePath = ofdFileOpen.FileName.ToString();
 						
 						//Post to label
-						lblSourceFold.Text = SourcePath.Substring(SourcePath.LastIndexOf("\\"));
+						lblSourceFold.Text = SourcePath.Substring(SourcePath.LastIndexOf(System.IO.Path.DirectorySeparatorChar));
 						
 						//Find Prefix
-						FilePrefix = SourcePath.Substring(SourcePath.LastIndexOf("\\") + 1);
+						FilePrefix = SourcePath.Substring(SourcePath.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
 						
 						//delete filename from sourcepath
 						SourcePath = SourcePath.Substring(0,(SourcePath.Length - FilePrefix.Length));
@@ -535,8 +535,8 @@ namespace Main
 				if(fbdDestination.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 				{					
 					DestinationPath = fbdDestination.SelectedPath.ToString();
-					// Throws if the selected path has no backslash.
-					lblDestFold.Text = DestinationPath.Substring(DestinationPath.LastIndexOf("\\"));
+					// Throws if the selected path has no directory separator.
+					lblDestFold.Text = DestinationPath.Substring(DestinationPath.LastIndexOf(System.IO.Path.DirectorySeparatorChar));
 				}
 
 				// Check for true and update button process memeber
@@ -648,19 +648,19 @@ namespace Main
 					
 
 					//Extract destination path
-					DestParseTemp = Project.RawFile.Substring(0,Project.RawFile.LastIndexOf("\\") + 1);
+					DestParseTemp = Project.RawFile.Substring(0,Project.RawFile.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
 			
 					//Extract filename
-					ParseTemp = Project.RawFile.Substring(Project.RawFile.LastIndexOf("\\") + 1);
+					ParseTemp = Project.RawFile.Substring(Project.RawFile.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
 
 					//Update files Path onto the Raw Path
-					ParseTemp = DestParseTemp + "\\FFC\\" + ParseTemp;
+					ParseTemp = DestParseTemp + System.IO.Path.DirectorySeparatorChar + "FFC" + System.IO.Path.DirectorySeparatorChar + ParseTemp;
 
 					//Test for Directory
-					if(System.IO.Directory.Exists(DestParseTemp + "\\FFC\\") == false)
+					if(System.IO.Directory.Exists(DestParseTemp + System.IO.Path.DirectorySeparatorChar + "FFC" + System.IO.Path.DirectorySeparatorChar) == false)
 					{
 						//path does not exsist, create path
-						System.IO.Directory.CreateDirectory(DestParseTemp + "\\FFC\\");
+						System.IO.Directory.CreateDirectory(DestParseTemp + System.IO.Path.DirectorySeparatorChar + "FFC" + System.IO.Path.DirectorySeparatorChar);
 					}							
 				
 					//Process image
@@ -722,7 +722,7 @@ namespace Main
 								SourcePath = ofdFileOpen.FileName.ToString();
 								
 								//Find Prefix
-								FilePrefix = SourcePath.Substring(SourcePath.LastIndexOf("\\") + 1);
+								FilePrefix = SourcePath.Substring(SourcePath.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
 								
 								//delete filename from sourcepath
 								SourcePath = SourcePath.Substring(0,(SourcePath.Length - FilePrefix.Length));
@@ -783,7 +783,7 @@ namespace Main
 										{
 											//Not the Core running this event?
 											Project.RawFile = SourcePath + FilePrefix + txtMarker.Text + strCounter.ToString() + ".bmp";
-											Project.ProFile = DestinationPath + "\\" + FilePrefix + txtMarker.Text + strCounter.ToString() + ".bmp";
+											Project.ProFile = DestinationPath + System.IO.Path.DirectorySeparatorChar + FilePrefix + txtMarker.Text + strCounter.ToString() + ".bmp";
 
 											//Allocate difinition for batch mode
 											DONE = Project.Process1B();				
@@ -807,7 +807,7 @@ namespace Main
 										{
 											//Not the Core running this event?
 											Project.RawFile = SourcePath + FilePrefix + txtMarker.Text + strCounter.ToString() + ".bmp";
-											Project.ProFile = DestinationPath + "\\" + FilePrefix + txtMarker.Text + strCounter.ToString() + ".bmp";
+											Project.ProFile = DestinationPath + System.IO.Path.DirectorySeparatorChar + FilePrefix + txtMarker.Text + strCounter.ToString() + ".bmp";
 								
 											//Allocate difinition for batch mode
 											DONE = Project.Process1L();				
