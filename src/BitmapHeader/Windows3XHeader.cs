@@ -163,30 +163,35 @@ namespace BitmapHeader
 				fsFile = File.OpenRead( Filename ); 
 				brFile = new BinaryReader(fsFile);
 
-				// BinaryReader reads little-endian, so these calls must stay in the header's field
-				// order. In total they read 14 + 40 = 54 bytes.
-				Header3X.ImageFileType		= brFile.ReadUInt16();
-				Header3X.FileSize			= brFile.ReadUInt32();
-				Header3X.Reserved1			= brFile.ReadUInt16();
-				Header3X.Reserved2			= brFile.ReadUInt16();
-				Header3X.ImageDataOffset	= brFile.ReadUInt32();
+				try
+				{
+					// BinaryReader reads little-endian, so these calls must stay in the header's field
+					// order. In total they read 14 + 40 = 54 bytes.
+					Header3X.ImageFileType		= brFile.ReadUInt16();
+					Header3X.FileSize			= brFile.ReadUInt32();
+					Header3X.Reserved1			= brFile.ReadUInt16();
+					Header3X.Reserved2			= brFile.ReadUInt16();
+					Header3X.ImageDataOffset	= brFile.ReadUInt32();
 
-				InfoHeader3X.HeaderSize				= brFile.ReadUInt32();
-				InfoHeader3X.ImageWidth				= brFile.ReadUInt32();
-				InfoHeader3X.ImageHeight			= brFile.ReadUInt32();
-				InfoHeader3X.NumberOfImagePlanes	= brFile.ReadUInt16();
-				InfoHeader3X.BitsPerPixel			= brFile.ReadUInt16();
-				InfoHeader3X.CompressionMethod		= brFile.ReadUInt32();
-				InfoHeader3X.SizeOfBitmap			= brFile.ReadUInt32();
-				InfoHeader3X.HorzResolution			= brFile.ReadUInt32();
-				InfoHeader3X.VertResolution			= brFile.ReadUInt32();
-				InfoHeader3X.NumColorsUsed			= brFile.ReadUInt32();
-				InfoHeader3X.NumSignificantColors	= brFile.ReadUInt32();
-
-				// Closes the reader before the stream because each load opens a new pair. Nothing
-				// stays open after a successful read.
-				brFile.Close();
-				fsFile.Close();
+					InfoHeader3X.HeaderSize				= brFile.ReadUInt32();
+					InfoHeader3X.ImageWidth				= brFile.ReadUInt32();
+					InfoHeader3X.ImageHeight			= brFile.ReadUInt32();
+					InfoHeader3X.NumberOfImagePlanes	= brFile.ReadUInt16();
+					InfoHeader3X.BitsPerPixel			= brFile.ReadUInt16();
+					InfoHeader3X.CompressionMethod		= brFile.ReadUInt32();
+					InfoHeader3X.SizeOfBitmap			= brFile.ReadUInt32();
+					InfoHeader3X.HorzResolution			= brFile.ReadUInt32();
+					InfoHeader3X.VertResolution			= brFile.ReadUInt32();
+					InfoHeader3X.NumColorsUsed			= brFile.ReadUInt32();
+					InfoHeader3X.NumSignificantColors	= brFile.ReadUInt32();
+				}
+				finally
+				{
+					// Closes the reader before the stream because each load opens a new pair. Nothing
+					// stays open after the read, even one that ends early.
+					brFile.Close();
+					fsFile.Close();
+				}
 			} // If File.Exists...
 			else  System.Windows.Forms.MessageBox.Show( "File: " + strFileName + "\n DOES NOT EXIST", "IT DOES NOT EXIST" );
 		}
@@ -292,6 +297,7 @@ namespace BitmapHeader
 		public UInt32 ImageHeight => InfoHeader3X.ImageHeight;
 		public UInt16 BitsPerPixel => InfoHeader3X.BitsPerPixel;
 		public UInt32 SizeOfBitmap => InfoHeader3X.SizeOfBitmap;
+		public UInt32 RowSize => ( InfoHeader3X.ImageWidth * InfoHeader3X.BitsPerPixel + 31 ) / 32 * 4;	//Pixel bytes of a row, padded to 4
 		public WIN3XHEAD Header => Header3X;
 		public WIN3XINFOHEAD InfoHeader => InfoHeader3X;
 		public string FileName => strFileName;

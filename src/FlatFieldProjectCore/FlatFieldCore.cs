@@ -229,7 +229,7 @@ namespace FlatFieldProjectCore
 		}
 
 		/// <summary>
-		/// Loads the whole flat reference, header plus width*height*3 pixel bytes, into msFlatFile.
+		/// Loads the whole flat reference, header plus its padded pixel rows, into msFlatFile.
 		/// Process1L and Process1B read from this copy, so it must be called before them. Returns
 		/// false and leaves msFlatFile unchanged when the file is missing.
 		/// </summary>
@@ -246,9 +246,9 @@ namespace FlatFieldProjectCore
 				fsFlatFile = File.OpenRead(FlatName);
 				brFlatFile = new BinaryReader(fsFlatFile);
 		
-				// The count is header bytes plus three bytes per pixel. For example, a 100x50
-				// image with a 54-byte offset copies 15054 bytes.
-				for(i = 0;i<(bhHeader.ImageWidth * bhHeader.ImageHeight * 3) + bhHeader.DataOffset;i++)
+				// The count is header bytes plus each row padded to four bytes. For example, a
+				// 100x50 image with a 54-byte offset copies 15054 bytes, and a 5x50 one 854.
+				for(i = 0;i<(bhHeader.RowSize * bhHeader.ImageHeight) + bhHeader.DataOffset;i++)
 				{
 					msFlatFile.WriteByte(brFlatFile.ReadByte());
 				}
@@ -279,7 +279,7 @@ namespace FlatFieldProjectCore
 				fsDarkFile = File.OpenRead(DarkName);
 				brDarkFile = new BinaryReader(fsDarkFile);
 		
-				for(i = 0;i<(bhHeader.ImageWidth * bhHeader.ImageHeight * 3) + bhHeader.DataOffset;i++)
+				for(i = 0;i<(bhHeader.RowSize * bhHeader.ImageHeight) + bhHeader.DataOffset;i++)
 				{
 					msDarkFile.WriteByte(brDarkFile.ReadByte());
 				}
@@ -295,8 +295,8 @@ namespace FlatFieldProjectCore
 		}
 
 		/// <summary>
-		/// Per-channel correction on byte inputs. Dark above Raw clamps the signal to 0 instead of
-		/// wrapping. For example, Raw 120, FF 220, Dark 20 gives Data 100 and FlatData 200. The
+		/// Per-channel correction on byte inputs. Dark above Raw or FF clamps the signal or the span
+		/// to 0 instead of wrapping, and a zero span saturates any signal. For example, Raw 120, FF 220, Dark 20 gives Data 100 and FlatData 200. The
 		/// multiplier is 100*256/200 = 128, and with contrast 1 and brightness 0 that stays 128.
 		/// Manual gain 1 then returns 128. Automatic gain multiplies by 128/200 = 0.64, giving
 		/// 81.92, which truncates to 81.
@@ -317,7 +317,10 @@ namespace FlatFieldProjectCore
 			else
 				Data = (byte)(Raw - Dark);
 
-			FlatData = (byte)(FF - Dark);
+			if (Dark > FF)
+				FlatData = 0;
+			else
+				FlatData = (byte)(FF - Dark);
 	
 			fMultiplier = Data * 256F / FlatData;
 			fMultiplier = (fMultiplier) * Contrast + Brightness;
@@ -326,12 +329,12 @@ namespace FlatFieldProjectCore
 			// pixel's own flat-minus-dark span sets its gain.
 			if (ManualGain == true)
 			{
-				retVal = (byte)(fMultiplier * (float)Gain);
+				retVal = bClamp(fMultiplier * (float)Gain);
 			}
 			else
 			{
-				ccData = (1 / (float)(FF - Dark)) * 128;
-				retVal = (byte)((float)(fMultiplier) * (float)ccData);
+				ccData = (1 / (float)FlatData) * 128;
+				retVal = bClamp((float)(fMultiplier) * (float)ccData);
 			}
 
 			return retVal;
@@ -356,23 +359,36 @@ namespace FlatFieldProjectCore
 			else
 				Data = Raw - Dark;
 
-			FlatData = FF - Dark;
+			if (Dark > FF)
+				FlatData = (float)0;
+			else
+				FlatData = FF - Dark;
 	
 			fMultiplier = (float)Data * 256 / (float)FlatData;
 			fMultiplier = (fMultiplier) * Contrast + Brightness;
 
 			if (ManualGain == true)
 			{
-				retVal = (byte)(fMultiplier * (float)Gain);
+				retVal = bClamp(fMultiplier * (float)Gain);
 			}
 			else
 			{
-				ccData = (1 / (float)(FF - Dark)) * 128;
-				retVal = (byte)((float)(fMultiplier) * (float)ccData);
+				ccData = (1 / (float)FlatData) * 128;
+				retVal = bClamp((float)(fMultiplier) * (float)ccData);
 			}
 
 			return retVal;
 		}
+
+		/// <summary>
+		/// Saturates a corrected value at 0 and 255 before the cast drops the fraction, so a bright
+		/// pixel stays white instead of wrapping. NaN, from no signal over no flat span, gives 0.
+		/// </summary>
+		internal static byte bClamp(float Value)
+		{
+			return (byte)(Value > 255 ? 255 : (Value > 0 ? Value : 0));
+		}
+
 		/// <summary>
 		/// Same correction as bDoCalc but returns the unconverted float in automatic mode. In
 		/// manual mode the result still passes through a byte cast, so the fraction is dropped
@@ -463,8 +479,7 @@ namespace FlatFieldProjectCore
 				float FlatLum = 0;
 				float DarkLum = 0;
 
-				// Treats the pixel data as width*height*3 contiguous bytes, one three-byte pixel
-				// after another.
+				// Reads the pixel data as three-byte pixels, one row after another.
 				for(uint x=0;x<wInfoHead.ImageWidth * wInfoHead.ImageHeight;x++)
 				{
 					// Bitmap pixels are stored blue, green, red, so the reads and the writes below
@@ -491,6 +506,17 @@ namespace FlatFieldProjectCore
 					Data.Add(Out.Blue);
 					Data.Add(Out.Green);
 					Data.Add(Out.Red);
+
+					// A row ends on a four-byte boundary: its padding is copied from the raw file.
+					if ((x + 1) % wInfoHead.ImageWidth == 0)
+					{
+						for (uint p = wInfoHead.ImageWidth * 3; p < bhHeader.RowSize; p++)
+						{
+							brFlatFile.ReadByte();
+							brDarkFile.ReadByte();
+							Data.Add(brRawFile.ReadByte());
+						}
+					}
 				}
 
 				brRawFile.Close();
@@ -542,7 +568,9 @@ namespace FlatFieldProjectCore
 
 				byte Raw,Flat,Dark,Out;
 
-				for(uint x=0;x<wInfoHead.ImageWidth * wInfoHead.ImageHeight * 3;x++)
+				// Every byte of the padded rows goes through the calculation, so zero padding
+				// stays zero.
+				for(uint x=0;x<bhHeader.RowSize * wInfoHead.ImageHeight;x++)
 				{
 					Raw = brRawFile.ReadByte();
 					Flat = brFlatFile.ReadByte();
@@ -634,6 +662,17 @@ namespace FlatFieldProjectCore
 					msProFile.WriteByte(Out.Blue);
 					msProFile.WriteByte(Out.Green);
 					msProFile.WriteByte(Out.Red);
+
+					// A row ends on a four-byte boundary: its padding is copied from the raw file.
+					if ((x + 1) % wInfoHead.ImageWidth == 0)
+					{
+						for (uint p = wInfoHead.ImageWidth * 3; p < bhHeader.RowSize; p++)
+						{
+							msFlatFile.ReadByte();
+							msDarkFile.ReadByte();
+							msProFile.WriteByte(brRawFile.ReadByte());
+						}
+					}
 				}
 
 				//// Cloase DISK
@@ -690,7 +729,7 @@ namespace FlatFieldProjectCore
 				msProFile.Seek(bhHeader.DataOffset, SeekOrigin.Begin);
 
 				byte Out = 0;
-				for(uint x=0;x<wInfoHead.ImageWidth * wInfoHead.ImageHeight * 3;x++)
+				for(uint x=0;x<bhHeader.RowSize * wInfoHead.ImageHeight;x++)
 				{
 					// The three streams advance together one byte at a time, so raw, flat and dark
 					// stay aligned on the same channel of the same pixel.
@@ -756,7 +795,7 @@ namespace FlatFieldProjectCore
 				}
 
 				// The text after the last marker must parse as an unsigned number. Otherwise the
-				// error is shown and the run continues from number 0.
+				// error is shown and nothing is processed.
 				Bmpfilenumber = uint.Parse(strFileNum);
 				strBmpfilenumber = Bmpfilenumber.ToString();
 				strBmpfilenumber = strbitmapstart.Substring(strBmpfilenumber.Length) + strBmpfilenumber.ToString();
@@ -766,6 +805,7 @@ namespace FlatFieldProjectCore
 			catch (Exception exdx)
 			{
 				System.Windows.Forms.MessageBox.Show("Error: " + exdx.Message + "\n FFC.HT_ProcessCore_File_Init","Error HT_Error");
+				return;
 			}
 
 			//////Start processing threads == Multi Threaded
@@ -1267,8 +1307,8 @@ namespace FlatFieldProjectCore
 		/// <summary>
 		/// Writes the header fields one by one in file order with BinaryWriter, which writes
 		/// little-endian as bitmap headers require. The data offset field is written as read, so
-		/// the pixel bytes must follow the header with no gap. ProData must hold at least
-		/// width*height*3 bytes.
+		/// the pixel bytes must follow the header with no gap. All of ProData, padded rows
+		/// included, follows the header.
 		/// </summary>
 		protected void WriteBitmap0(BitmapHeader.WIN3XHEAD ProHead, BitmapHeader.WIN3XINFOHEAD ProInfoHead, System.Collections.ArrayList ProData)
 		{
@@ -1293,7 +1333,7 @@ namespace FlatFieldProjectCore
 			bwProFile.Write(ProInfoHead.NumColorsUsed);
 			bwProFile.Write(ProInfoHead.NumSignificantColors);
 
-			for(int i =0;i<(ProInfoHead.ImageWidth * ProInfoHead.ImageHeight * 3);i++)
+			for(int i =0;i<ProData.Count;i++)
 			{
 				bwProFile.Write((byte) ProData[i]);
 			}

@@ -244,9 +244,8 @@ namespace FlatFieldProjectCore
 				fsFile = File.OpenRead(FlatName);
 				brFile = new BinaryReader(fsFile);
 
-				// Copies header plus width*height*3 pixel bytes, which assumes 24-bit data with no
-				// row padding.
-				for(uint i = 0; i < BGF.ImageWidth*BGF.ImageHeight*3+BGF.DataOffset; i++)
+				// Copies header plus the pixel rows, each padded to four bytes.
+				for(uint i = 0; i < BGF.RowSize*BGF.ImageHeight+BGF.DataOffset; i++)
 				{
 					msFlat.WriteByte(brFile.ReadByte());
 				}
@@ -270,7 +269,7 @@ namespace FlatFieldProjectCore
 				fsFile = File.OpenRead(DarkName);
 				brFile = new BinaryReader(fsFile);
 
-				for(uint i = 0; i < BGF.ImageWidth*BGF.ImageHeight*3+BGF.DataOffset; i++)
+				for(uint i = 0; i < BGF.RowSize*BGF.ImageHeight+BGF.DataOffset; i++)
 				{
 					msDark.WriteByte(brFile.ReadByte());
 				}
@@ -338,24 +337,25 @@ namespace FlatFieldProjectCore
 			else
 				VRAW = (byte)(Raw - Dark);
 
-			VFlat = (byte)(FF - Dark);
+			if (Dark > FF)
+				VFlat = 0;
+			else
+				VFlat = (byte)(FF - Dark);
 
-			// The byte subtraction above wraps when Dark exceeds FF, so VFlat can be large; when
-			// FF equals Dark, VFlat is 0 and the float division yields infinity or NaN before the
-			// cast to byte.
+			// A zero span gives infinity, or NaN with no signal, which bClamp saturates to 255 or 0.
 			V0 = (VRAW*256f)/VFlat;
 
 			V0 = (V0*Contrast) + Brightness;
 
 			if(ManualCal)
-				COUT = (byte)(V0*Gain);
+				COUT = FlatFieldCore.bClamp(V0*Gain);
 			else
 			{
 				// Automatic scaling divides by the same flat-minus-dark difference again. For
 				// example, Raw 100, Dark 20, FF 148: VFlat 128, V0 = 80*256/128 = 160, V1 =
 				// 128/128 = 1, output 160 with default contrast and brightness.
-				V1 = (1f/(FF - Dark))*128;
-				COUT = (byte)(V0*V1);
+				V1 = (1f/VFlat)*128;
+				COUT = FlatFieldCore.bClamp(V0*V1);
 			}
 
 			return COUT;
@@ -378,18 +378,21 @@ namespace FlatFieldProjectCore
 			else
 				VRAW = (Raw - Dark);
 
-			VFlat = (FF - Dark);
+			if (Dark > FF)
+				VFlat = 0;
+			else
+				VFlat = (FF - Dark);
 
 			V0 = (VRAW*256)/VFlat;
 
 			V0 = (V0*Contrast) + Brightness;
 
 			if(ManualCal)
-				COUT = (byte)(V0*Gain);
+				COUT = FlatFieldCore.bClamp(V0*Gain);
 			else
 			{
-				V1 = (1/(FF - Dark))*128;
-				COUT = (byte)(V0*V1);
+				V1 = (1/VFlat)*128;
+				COUT = FlatFieldCore.bClamp(V0*V1);
 			}
 
 			return COUT;
@@ -507,8 +510,7 @@ namespace FlatFieldProjectCore
 				float Dark = 0; // Luma of Dark
 
 				
-				// Pixels are read as packed 3-byte BGR triples with no row padding handled, so
-				// widths whose row size is not a multiple of 4 shift the data.
+				// Pixels are read as 3-byte BGR triples, one row after another.
 				for(uint Num = 0; Num < BIF.ImageWidth*BIF.ImageHeight; Num++)
 				{
 					RGBFLAT.Blue  = (byte)msFlat.ReadByte();
@@ -530,7 +532,17 @@ namespace FlatFieldProjectCore
 					msPro.WriteByte(RGBPRO.Blue);
 					msPro.WriteByte(RGBPRO.Green);
 					msPro.WriteByte(RGBPRO.Red);
-			
+
+					// A row ends on a four-byte boundary: its padding is copied from the raw file.
+					if((Num+1) % BIF.ImageWidth == 0)
+					{
+						for(uint Pad = BIF.ImageWidth*3; Pad < HeaderRaw.RowSize; Pad++)
+						{
+							msFlat.ReadByte();
+							msDark.ReadByte();
+							msPro.WriteByte(brRaw.ReadByte());
+						}
+					}
 				}
 		
 				brRaw.Close();
@@ -611,7 +623,7 @@ namespace FlatFieldProjectCore
 				msDark.Seek(HeaderRaw.DataOffset,SeekOrigin.Begin);
 				msPro.Seek(HeaderRaw.DataOffset,SeekOrigin.Begin);
 
-				for(uint Num = 0; Num < BIF.ImageWidth*BIF.ImageHeight*3; Num++)
+				for(uint Num = 0; Num < HeaderRaw.RowSize*BIF.ImageHeight; Num++)
 				{
 					// Calcualtion Needed
 					PixelData = bDoCalc(brRaw.ReadByte(),msFlat.ReadByte(), msDark.ReadByte());
