@@ -19,6 +19,7 @@ namespace Main
 			//Globals
 			//______________________________________________________________________________
 			private string SourcePath = string.Empty;
+			private string SourceFileName = string.Empty;
 			private string DestinationPath = string.Empty;
 
 			private string FilePrefix = string.Empty;
@@ -225,6 +226,7 @@ namespace Main
 						tempmap = new Bitmap(Project.FlatFile);
 			
 						//display image
+						if (pbFlatField.Image != null) pbFlatField.Image.Dispose();
 						pbFlatField.Image = tempmap;
 
 						//extract FF
@@ -250,11 +252,19 @@ namespace Main
 
 				// Display File
 				//______________________________________________________________________________
-				if (rbFlatField.Checked)
+				if (rbFlatField.Checked && Project.FlatFile != string.Empty)
 				{
 					// Redisplay
-					tempmap = new Bitmap(Project.FlatFile);
-					pbOutput.Image = tempmap;
+					try
+					{
+						tempmap = new Bitmap(Project.FlatFile);
+						if (pbOutput.Image != null) pbOutput.Image.Dispose();
+						pbOutput.Image = tempmap;
+					}
+					catch (Exception ex)
+					{
+						MessageBox.Show("Error: Could not read file from disk. Original error: " + ex.Message);
+					}
 				}
 
 
@@ -303,6 +313,7 @@ namespace Main
 						tempmap = new Bitmap(Project.DarkFile);
 			
 						//display image
+						if (pbDarkRef.Image != null) pbDarkRef.Image.Dispose();
 						pbDarkRef.Image = tempmap;
 
 						//extract dark reference
@@ -329,11 +340,19 @@ namespace Main
 
 				// Display File
 				//______________________________________________________________________________
-				if (rbDarkRef.Checked)
+				if (rbDarkRef.Checked && Project.DarkFile != string.Empty)
 				{
 					// Redisplay
-					tempmap = new Bitmap(Project.DarkFile);
-					pbOutput.Image = tempmap;
+					try
+					{
+						tempmap = new Bitmap(Project.DarkFile);
+						if (pbOutput.Image != null) pbOutput.Image.Dispose();
+						pbOutput.Image = tempmap;
+					}
+					catch (Exception ex)
+					{
+						MessageBox.Show("Error: Could not read file from disk. Original error: " + ex.Message);
+					}
 				}
 
 
@@ -390,8 +409,16 @@ namespace Main
 						else
 
 					{
-						tempmap = new Bitmap(Project.RawFile);
-						pbOutput.Image = tempmap;
+						try
+						{
+							tempmap = new Bitmap(Project.RawFile);
+							if (pbOutput.Image != null) pbOutput.Image.Dispose();
+							pbOutput.Image = tempmap;
+						}
+						catch (Exception ex)
+						{
+							MessageBox.Show("Error: Could not read file from disk. Original error: " + ex.Message);
+						}
 					}
 
 				}
@@ -433,6 +460,7 @@ namespace Main
 					{
 						//Find Source Path
 						SourcePath = ofdFileOpen.FileName.ToString();
+						SourceFileName = SourcePath;
 						
 						//Post to label
 						lblSourceFold.Text = SourcePath.Substring(SourcePath.LastIndexOf(System.IO.Path.DirectorySeparatorChar));
@@ -502,6 +530,7 @@ namespace Main
 							
 							{
 								tempmap = new Bitmap(Project.RawFile);
+								if (pbOutput.Image != null) pbOutput.Image.Dispose();
 								pbOutput.Image = tempmap;
 							}
 
@@ -691,7 +720,9 @@ namespace Main
 				else
 				{
 					//Number of images to be processed
-					uint Stop = UInt32.Parse(txtFiles.Text.ToString());
+					uint Stop;
+					if (!UInt32.TryParse(txtFiles.Text.ToString(), out Stop))
+						MessageBox.Show("Error: # of Files to Process is not a number", "Processing: FAILED");
 					// The bar is sized to the requested file count, even though missing files are
 					// skipped.
 					PBar.Maximum = (int)Stop;
@@ -719,7 +750,7 @@ namespace Main
 							try
 							{
 								//Find Source Path
-								SourcePath = ofdFileOpen.FileName.ToString();
+								SourcePath = SourceFileName;
 								
 								//Find Prefix
 								FilePrefix = SourcePath.Substring(SourcePath.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
@@ -767,8 +798,8 @@ namespace Main
 										try
 										{
 											// When i has more digits than the padding width,
-											// Substring throws. The empty catch then keeps the
-											// previous strCounter, so that name is built again.
+											// Substring throws. strCounter then keeps i without
+											// padding, which is the next name.
 											strCounter = i.ToString();
 											strCounter = (DestParseTemp.Substring((strCounter.Length))) + strCounter.ToString();
 										}
@@ -815,8 +846,8 @@ namespace Main
 									}
 								}
 
-								// Steps the bar only once after the whole sequence, so in this
-								// single core path the bar never reaches Stop.
+								// Process1B and Process1L have stepped the bar for each file;
+								// this one more step stops at the maximum.
 								PBar.PerformStep();
 
 							}
@@ -838,16 +869,17 @@ namespace Main
 						
 								//Init Important Things
 								//__________________________________________________________________________________								
-								string files = ofdFileOpen.FileName.ToString();		//Source Files
-								// char.Parse throws when the marker box is empty or holds more
-								// than one character. txtMarker_TextChanged cuts it to one
-								// character, but it can still be empty.
-								char separator = char.Parse(txtMarker.Text.ToString()); //Separator Character
+								string files = SourceFileName;		//Source Files
+								char separator; //Separator Character
 
 								bool mode = cbGreyMode.Checked;
 
 								try
 								{
+									// char.Parse throws when the marker box is empty or holds more
+									// than one character. txtMarker_TextChanged cuts it to one
+									// character, but it can still be empty; the catch reports it.
+									separator = char.Parse(txtMarker.Text.ToString());
 									// The multi core batch is handed over as a whole. Progress
 									// comes back through FFC_Progress_Event and cancellation
 									// through Project.Cancel.
@@ -895,8 +927,16 @@ namespace Main
 				if (Project.RawFile == string.Empty){}
 				else
 					{
-						Bitmap tempmap = new Bitmap(Project.RawFile);
-						pbOutput.Image = tempmap;
+						try
+						{
+							Bitmap tempmap = new Bitmap(Project.RawFile);
+							if (pbOutput.Image != null) pbOutput.Image.Dispose();
+							pbOutput.Image = tempmap;
+						}
+						catch (Exception ex)
+						{
+							MessageBox.Show("Error: Could not read file from disk. Original error: " + ex.Message);
+						}
 					}
 			} // End function rbOriginal_CheckedChanged
 
@@ -911,8 +951,16 @@ namespace Main
 				if (Project.FlatFile == string.Empty){}
 				else
 				{
-					Bitmap tempmap = new Bitmap(Project.FlatFile);
-					pbOutput.Image = tempmap;
+					try
+					{
+						Bitmap tempmap = new Bitmap(Project.FlatFile);
+						if (pbOutput.Image != null) pbOutput.Image.Dispose();
+						pbOutput.Image = tempmap;
+					}
+					catch (Exception ex)
+					{
+						MessageBox.Show("Error: Could not read file from disk. Original error: " + ex.Message);
+					}
 				}
 			} // End function rbFlatField_CheckedChanged
 
@@ -927,8 +975,16 @@ namespace Main
 				if (Project.DarkFile == string.Empty){}
 				else
 				{
-					Bitmap tempmap = new Bitmap(Project.DarkFile);
-					pbOutput.Image = tempmap;
+					try
+					{
+						Bitmap tempmap = new Bitmap(Project.DarkFile);
+						if (pbOutput.Image != null) pbOutput.Image.Dispose();
+						pbOutput.Image = tempmap;
+					}
+					catch (Exception ex)
+					{
+						MessageBox.Show("Error: Could not read file from disk. Original error: " + ex.Message);
+					}
 				}
 			} // End function rbDarkRef_CheckedChanged
 
@@ -943,8 +999,16 @@ namespace Main
 				if (Project.ProFile == string.Empty){}
 				else
 				{
-					Bitmap tempmap = new Bitmap(Project.ProFile.ToString());
-					pbOutput.Image = tempmap;
+					try
+					{
+						Bitmap tempmap = new Bitmap(Project.ProFile.ToString());
+						if (pbOutput.Image != null) pbOutput.Image.Dispose();
+						pbOutput.Image = tempmap;
+					}
+					catch (Exception ex)
+					{
+						MessageBox.Show("Error: Could not read file from disk. Original error: " + ex.Message);
+					}
 				}
 			} // End function rbResult_CheckedChanged
 
@@ -977,11 +1041,11 @@ namespace Main
 				
 				if(txtGain.Text.ToString() != string.Empty)
 				{
-					tempel = float.Parse(txtGain.Text.ToString());
+					bool isNumber = float.TryParse(txtGain.Text.ToString(), out tempel);
 
 					//Top & Bottom Limit
 					//__________________________________________________________________________________
-					if(tempel <= 1.5f && tempel >= 0.0f)
+					if(isNumber && tempel <= 1.5f && tempel >= 0.0f)
 
 					{
 						Project.GainValue = tempel;
@@ -1036,11 +1100,11 @@ namespace Main
 				
 				if(txtContrast.Text.ToString() != string.Empty)
 				{
-					tempel = float.Parse(txtContrast.Text.ToString());
+					bool isNumber = float.TryParse(txtContrast.Text.ToString(), out tempel);
 
 					//Top & Bottom Limit
 					//__________________________________________________________________________________
-					if(tempel <= 10 && tempel >= 0.0f)
+					if(isNumber && tempel <= 10 && tempel >= 0.0f)
 					{
 						Project.ContrastValue = tempel;
 					}
