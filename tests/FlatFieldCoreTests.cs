@@ -12,11 +12,12 @@ namespace FlatFieldProject.Tests
 	/// <summary>
 	/// Drives FlatFieldCore as frmMain does. Flat (B,G,R) 200,100,250, dark 20 on every channel
 	/// and raw 110,60,160 give luminance results 158,70,247 with automatic gain, 116,46,187 with
-	/// manual gain 0.5, contrast 1.5 and brightness -20, and per-channel results 91,204,86.
+	/// manual gain 0.5, contrast 1.5 and brightness -20, and per-channel results 91,204,86. The
+	/// width of 5 pads every row with one byte.
 	/// </summary>
 	public class FlatFieldCoreTests : IDisposable
 	{
-		const int W = 8, H = 4;
+		const int W = 5, H = 4, Row = 16;
 		readonly TestImages Images = new TestImages();
 		readonly string Flat, Dark, Raw;
 		int Steps;
@@ -49,9 +50,11 @@ namespace FlatFieldProject.Tests
 		{
 			byte[] data = File.ReadAllBytes(path);
 			Assert.Equal(File.ReadAllBytes(Raw).Take(54), data.Take(54));
-			Assert.Equal(54 + W * H * 3, data.Length);
-			for (int i = 54; i < data.Length; i += 3)
-				Assert.Equal(new byte[] { blue, green, red }, data.Skip(i).Take(3));
+			Assert.Equal(54 + Row * H, data.Length);
+			for (int i = 0; i < W * H; i++)
+				Assert.Equal(new byte[] { blue, green, red }, data.Skip(54 + i / W * Row + i % W * 3).Take(3));
+			for (int y = 0; y < H; y++)
+				Assert.Equal(0, data[54 + y * Row + W * 3]);
 		}
 
 		[Fact]
@@ -87,6 +90,16 @@ namespace FlatFieldProject.Tests
 			core.ProFile = Path.Combine(Images.Folder, "0l.bmp");
 			Assert.True(core.Process0L());
 			AssertImage(core.ProFile, 158, 70, 247);
+
+			// Raw equal to flat gives 256 at manual gain 1, which saturates.
+			core.ManualCalibration = true;
+			core.RawFile = Flat;
+			core.ProFile = Path.Combine(Images.Folder, "white0b.bmp");
+			Assert.True(core.Process0B());
+			AssertImage(core.ProFile, 255, 255, 255);
+			core.ProFile = Path.Combine(Images.Folder, "white1b.bmp");
+			Assert.True(core.Process1B());
+			AssertImage(core.ProFile, 255, 255, 255);
 		}
 
 		[Fact]
@@ -106,20 +119,21 @@ namespace FlatFieldProject.Tests
 		}
 
 		[Theory]
-		[InlineData(true, 158, 70, 247)]
-		[InlineData(false, 91, 204, 86)]
-		public void BatchWritesEverySequenceFile(bool greyMode, byte blue, byte green, byte red)
+		[InlineData(true, 160, 158, 70, 247)]
+		[InlineData(false, 160, 91, 204, 86)]
+		[InlineData(true, 200, 158, 70, 255)]
+		public void BatchWritesEverySequenceFile(bool greyMode, byte rawRed, byte blue, byte green, byte red)
 		{
 			string[] names = { "img_001.bmp", "img_002.bmp", "img_003.bmp" };
 			foreach (string name in names)
-				Images.Write(name, W, H, 110, 60, 160);
+				Images.Write(name, W, H, 110, 60, rawRed);
 			string dest = Directory.CreateDirectory(Path.Combine(Images.Folder, "out")).FullName;
 
 			Engine().HT_ProcessCore(Path.Combine(Images.Folder, names[0]), dest, '_', 3, greyMode);
 
 			Assert.Equal(3, Steps);
 			Stopwatch clock = Stopwatch.StartNew();
-			while (!names.All(name => File.Exists(Path.Combine(dest, name)) && new FileInfo(Path.Combine(dest, name)).Length == 54 + W * H * 3) && clock.ElapsedMilliseconds < 20000)
+			while (!names.All(name => File.Exists(Path.Combine(dest, name)) && new FileInfo(Path.Combine(dest, name)).Length == 54 + Row * H) && clock.ElapsedMilliseconds < 20000)
 				Thread.Sleep(50);
 			foreach (string name in names)
 				AssertImage(Path.Combine(dest, name), blue, green, red);
