@@ -296,8 +296,9 @@ namespace FlatFieldProjectCore
 
 		/// <summary>
 		/// Per-channel correction on byte inputs. Dark above Raw or FF clamps the signal or the span
-		/// to 0 instead of wrapping, and a zero span saturates any signal. For example, Raw 120, FF 220, Dark 20 gives Data 100 and FlatData 200. The
-		/// multiplier is 100*256/200 = 128, and with contrast 1 and brightness 0 that stays 128.
+		/// to 0 instead of wrapping, and a zero span saturates any signal. For example, Raw 120,
+		/// FF 220, Dark 20 gives Data 100 and FlatData 200. The multiplier is 100*256/200 = 128,
+		/// and with contrast 1 and brightness 0 that stays 128.
 		/// Manual gain 1 then returns 128. Automatic gain multiplies by 128/200 = 0.64, giving
 		/// 81.92, which truncates to 81.
 		/// </summary>
