@@ -330,12 +330,12 @@ namespace FlatFieldProjectCore
 			// pixel's own flat-minus-dark span sets its gain.
 			if (ManualGain == true)
 			{
-				retVal = bClamp(fMultiplier * (float)Gain);
+				retVal = bClamp(fMultiplier * Gain);
 			}
 			else
 			{
 				ccData = (1 / (float)FlatData) * 128;
-				retVal = bClamp((float)(fMultiplier) * (float)ccData);
+				retVal = bClamp(fMultiplier * ccData);
 			}
 
 			return retVal;
@@ -356,26 +356,26 @@ namespace FlatFieldProjectCore
 			float fMultiplier = 0;
 
 			if (Dark > Raw)
-				Data = (float)0;
+				Data = 0;
 			else
 				Data = Raw - Dark;
 
 			if (Dark > FF)
-				FlatData = (float)0;
+				FlatData = 0;
 			else
 				FlatData = FF - Dark;
 	
-			fMultiplier = (float)Data * 256 / (float)FlatData;
+			fMultiplier = Data * 256 / FlatData;
 			fMultiplier = (fMultiplier) * Contrast + Brightness;
 
 			if (ManualGain == true)
 			{
-				retVal = bClamp(fMultiplier * (float)Gain);
+				retVal = bClamp(fMultiplier * Gain);
 			}
 			else
 			{
-				ccData = (1 / (float)FlatData) * 128;
-				retVal = bClamp((float)(fMultiplier) * (float)ccData);
+				ccData = (1 / FlatData) * 128;
+				retVal = bClamp(fMultiplier * ccData);
 			}
 
 			return retVal;
@@ -410,17 +410,17 @@ namespace FlatFieldProjectCore
 
 			FlatData = FF - Dark;
 	
-			retVal = (float)Data * 256 / (float)FlatData;
+			retVal = Data * 256 / FlatData;
 			retVal = (retVal) * Contrast + Brightness;
 
 			if (ManualGain == true)
 			{
-				retVal = (byte)(retVal * (float)Gain);
+				retVal = (byte)(retVal * Gain);
 			}
 			else
 			{
-				ccData = (1 / (float)(FF - Dark)) * 128;
-				retVal = (float)(retVal) * (float)ccData;
+				ccData = (1 / (FF - Dark)) * 128;
+				retVal = retVal * ccData;
 			}
 
 			return retVal;
@@ -433,7 +433,7 @@ namespace FlatFieldProjectCore
 		protected float LumExtract(byte Red, byte Grn, byte Blu)
 		{
 			float retVal = 0;
-			retVal = (float)0.299 * Red + (float)0.587 * Grn + (float)0.114 * Blu;
+			retVal = 0.299F * Red + 0.587F * Grn + 0.114F * Blu;
 			return retVal;
 		}
 
@@ -500,9 +500,9 @@ namespace FlatFieldProjectCore
 					FlatLum = LumExtract(Flat.Red, Flat.Green, Flat.Blue);
 					DarkLum = LumExtract(Dark.Red, Dark.Green, Dark.Blue);
 
-					Out.Blue = bDoCalc((float)Raw.Blue, FlatLum, DarkLum);
-					Out.Green = bDoCalc((float)Raw.Green, FlatLum, DarkLum);
-					Out.Red = bDoCalc((float)Raw.Red, FlatLum, DarkLum);
+					Out.Blue = bDoCalc(Raw.Blue, FlatLum, DarkLum);
+					Out.Green = bDoCalc(Raw.Green, FlatLum, DarkLum);
+					Out.Red = bDoCalc(Raw.Red, FlatLum, DarkLum);
 
 					Data.Add(Out.Blue);
 					Data.Add(Out.Green);
@@ -656,9 +656,9 @@ namespace FlatFieldProjectCore
 					FlatLum = LumExtract(Flat.Red, Flat.Green, Flat.Blue);
 					DarkLum = LumExtract(Dark.Red, Dark.Green, Dark.Blue);
 
-					Out.Blue = bDoCalc((float)brRawFile.ReadByte(), FlatLum, DarkLum);
-					Out.Green = bDoCalc((float)brRawFile.ReadByte(), FlatLum, DarkLum);
-					Out.Red = bDoCalc((float)brRawFile.ReadByte(), FlatLum, DarkLum);
+					Out.Blue = bDoCalc(brRawFile.ReadByte(), FlatLum, DarkLum);
+					Out.Green = bDoCalc(brRawFile.ReadByte(), FlatLum, DarkLum);
+					Out.Red = bDoCalc(brRawFile.ReadByte(), FlatLum, DarkLum);
 
 					msProFile.WriteByte(Out.Blue);
 					msProFile.WriteByte(Out.Green);
@@ -734,7 +734,7 @@ namespace FlatFieldProjectCore
 				{
 					// The three streams advance together one byte at a time, so raw, flat and dark
 					// stay aligned on the same channel of the same pixel.
-					Out = bDoCalc((float) brRawFile.ReadByte(), (float) msFlatFile.ReadByte(), (float) msDarkFile.ReadByte());
+					Out = bDoCalc(brRawFile.ReadByte(), msFlatFile.ReadByte(), msDarkFile.ReadByte());
 					msProFile.WriteByte(Out);
 				}
 
@@ -770,7 +770,6 @@ namespace FlatFieldProjectCore
 			string strbitmapstart = string.Empty;
 			string strbitmapsource = Sourcefilename;
 			string strbitmapfilename = string.Empty;
-			string strbitmapfiledest = string.Empty;
 
 			int    bitmapnameposition = 0;
 			uint   Bmpfilenumber = 0;
@@ -799,7 +798,7 @@ namespace FlatFieldProjectCore
 				// error is shown and nothing is processed.
 				Bmpfilenumber = uint.Parse(strFileNum);
 				strBmpfilenumber = Bmpfilenumber.ToString();
-				strBmpfilenumber = strbitmapstart.Substring(strBmpfilenumber.Length) + strBmpfilenumber.ToString();
+				strBmpfilenumber = strbitmapstart.Substring(strBmpfilenumber.Length) + strBmpfilenumber;
 
 				strbitmapfilename = strbitmapfilename.Substring(0,bitmapnameposition);
 			}
@@ -813,8 +812,6 @@ namespace FlatFieldProjectCore
 			try
 			{
 				////Set the process parameters
-				float tempf;
-				bool tempb;
 
 				// Every worker gets the same adjustment values and its own copies of the dark and
 				// flat references, so the threads share no reference data with this object or each
@@ -838,10 +835,10 @@ namespace FlatFieldProjectCore
 
 						// The chained assignments run right to left, so every worker receives the
 						// value of this object's property.
-						Process04.BrightnessValue = tempf = Process03.BrightnessValue = tempf = Process02.BrightnessValue = tempf = Process01.BrightnessValue = BrightnessValue;
-						Process04.GainValue = tempf = Process03.GainValue = tempf = Process02.GainValue = tempf = Process01.GainValue = GainValue;
-						Process04.ContrastValue = tempf = Process03.ContrastValue = tempf = Process02.ContrastValue = tempf = Process01.ContrastValue = ContrastValue;
-						Process04.ManualCalibration = tempb = Process03.ManualCalibration = tempb = Process02.ManualCalibration = tempb = Process01.ManualCalibration = ManualCalibration;
+						Process04.BrightnessValue = Process03.BrightnessValue = Process02.BrightnessValue = Process01.BrightnessValue = BrightnessValue;
+						Process04.GainValue = Process03.GainValue = Process02.GainValue = Process01.GainValue = GainValue;
+						Process04.ContrastValue = Process03.ContrastValue = Process02.ContrastValue = Process01.ContrastValue = ContrastValue;
+						Process04.ManualCalibration = Process03.ManualCalibration = Process02.ManualCalibration = Process01.ManualCalibration = ManualCalibration;
 
 						Process01.CopyDark(DarkFile);
 						Process02.CopyDark(DarkFile);
@@ -888,10 +885,10 @@ namespace FlatFieldProjectCore
 						Process01 = new FlatFieldThread(FlatFieldThread.FFT_NUM.Pro1);
 						Process01.FFT_Event += new FlatFieldThread.FFT_Mess(Process_Mess);
 
-						Process03.BrightnessValue = tempf = Process02.BrightnessValue = tempf = Process01.BrightnessValue = BrightnessValue;
-						Process03.GainValue = tempf = Process02.GainValue = tempf = Process01.GainValue = GainValue;
-						Process03.ContrastValue = tempf = Process02.ContrastValue = tempf = Process01.ContrastValue = ContrastValue;
-						Process03.ManualCalibration = tempb = Process02.ManualCalibration = tempb = Process01.ManualCalibration = ManualCalibration;
+						Process03.BrightnessValue = Process02.BrightnessValue = Process01.BrightnessValue = BrightnessValue;
+						Process03.GainValue = Process02.GainValue = Process01.GainValue = GainValue;
+						Process03.ContrastValue = Process02.ContrastValue = Process01.ContrastValue = ContrastValue;
+						Process03.ManualCalibration = Process02.ManualCalibration = Process01.ManualCalibration = ManualCalibration;
 						
 						Process01.CopyDark(DarkFile);
 						Process02.CopyDark(DarkFile);
@@ -925,10 +922,10 @@ namespace FlatFieldProjectCore
 						Process01 = new FlatFieldThread(FlatFieldThread.FFT_NUM.Pro1);
 						Process01.FFT_Event += new FlatFieldThread.FFT_Mess(Process_Mess);
 
-						Process02.BrightnessValue = tempf = Process01.BrightnessValue = BrightnessValue;
-						Process02.GainValue = tempf = Process01.GainValue = GainValue;
-						Process02.ContrastValue = tempf = Process01.ContrastValue = ContrastValue;
-						Process02.ManualCalibration = tempb = Process01.ManualCalibration = ManualCalibration;
+						Process02.BrightnessValue = Process01.BrightnessValue = BrightnessValue;
+						Process02.GainValue = Process01.GainValue = GainValue;
+						Process02.ContrastValue = Process01.ContrastValue = ContrastValue;
+						Process02.ManualCalibration = Process01.ManualCalibration = ManualCalibration;
 						
 						Process01.CopyDark(DarkFile);
 						Process02.CopyDark(DarkFile);
@@ -988,19 +985,19 @@ namespace FlatFieldProjectCore
 							{
 								//////Setting Src file and Dest file
 								strBmpfilenumber = filenum.ToString();
-								strBmpfilenumber = strbitmapstart.Substring(strBmpfilenumber.Length) + strBmpfilenumber.ToString();
+								strBmpfilenumber = strbitmapstart.Substring(strBmpfilenumber.Length) + strBmpfilenumber;
 
-								SourceFileStr = strbitmapsource + strbitmapfilename + marker.ToString() + strBmpfilenumber.ToString() + ".bmp";
-								DestFileStr = Destinationpath + System.IO.Path.DirectorySeparatorChar + strbitmapfilename + marker.ToString() + strBmpfilenumber.ToString() + ".bmp";
+								SourceFileStr = strbitmapsource + strbitmapfilename + marker.ToString() + strBmpfilenumber + ".bmp";
+								DestFileStr = Destinationpath + System.IO.Path.DirectorySeparatorChar + strbitmapfilename + marker.ToString() + strBmpfilenumber + ".bmp";
 							}
 							catch
 							{
 							}
 
 						
-							SourceFileStr = strbitmapsource + strbitmapfilename + marker.ToString() + strBmpfilenumber.ToString() + ".bmp";
+							SourceFileStr = strbitmapsource + strbitmapfilename + marker.ToString() + strBmpfilenumber + ".bmp";
 
-							DestFileStr = Destinationpath + System.IO.Path.DirectorySeparatorChar + strbitmapfilename + marker.ToString() + strBmpfilenumber.ToString() + ".bmp";
+							DestFileStr = Destinationpath + System.IO.Path.DirectorySeparatorChar + strbitmapfilename + marker.ToString() + strBmpfilenumber + ".bmp";
 
 							//////Wait for process thread to end
 
@@ -1100,11 +1097,11 @@ namespace FlatFieldProjectCore
 						{
 							//////Setting Src file and Dest file
 							strBmpfilenumber = filenum.ToString();
-							strBmpfilenumber = strbitmapstart.Substring(strBmpfilenumber.Length) + strBmpfilenumber.ToString();
+							strBmpfilenumber = strbitmapstart.Substring(strBmpfilenumber.Length) + strBmpfilenumber;
 
-							SourceFileStr = strbitmapsource + strbitmapfilename + marker.ToString() + strBmpfilenumber.ToString() + ".bmp";
+							SourceFileStr = strbitmapsource + strbitmapfilename + marker.ToString() + strBmpfilenumber + ".bmp";
 
-							DestFileStr = Destinationpath + System.IO.Path.DirectorySeparatorChar + strbitmapfilename + marker.ToString() + strBmpfilenumber.ToString() + ".bmp";
+							DestFileStr = Destinationpath + System.IO.Path.DirectorySeparatorChar + strbitmapfilename + marker.ToString() + strBmpfilenumber + ".bmp";
 
 							//////Wait for process thread to end
 
@@ -1185,11 +1182,11 @@ namespace FlatFieldProjectCore
 						{
 							//////Setting Src file and Dest file
 							strBmpfilenumber = filenum.ToString();
-							strBmpfilenumber = strbitmapstart.Substring(strBmpfilenumber.Length) + strBmpfilenumber.ToString();
+							strBmpfilenumber = strbitmapstart.Substring(strBmpfilenumber.Length) + strBmpfilenumber;
 
-							SourceFileStr = strbitmapsource + strbitmapfilename + marker.ToString() + strBmpfilenumber.ToString() + ".bmp";
+							SourceFileStr = strbitmapsource + strbitmapfilename + marker.ToString() + strBmpfilenumber + ".bmp";
 
-							DestFileStr = Destinationpath + System.IO.Path.DirectorySeparatorChar + strbitmapfilename + marker.ToString() + strBmpfilenumber.ToString() + ".bmp";
+							DestFileStr = Destinationpath + System.IO.Path.DirectorySeparatorChar + strbitmapfilename + marker.ToString() + strBmpfilenumber + ".bmp";
 
 							//////Wait for process thread to end
 
@@ -1262,8 +1259,7 @@ namespace FlatFieldProjectCore
 		/// </summary>
 		public void Process_Mess(FlatFieldThread.FFT_NUM process_num, string mess)
 		{
-			FlatFieldThread.FFT_Mess p_message = new FlatFieldThread.FFT_Mess(this.Process_mess);
-			p_message(process_num, mess);
+			Process_mess(process_num, mess);
 		}	
 
 		/// <summary>
@@ -1280,8 +1276,7 @@ namespace FlatFieldProjectCore
 			////FlatField Thread Handler For  Process:
 			HT_FFT_Pro_Num = FFT_process_num;
 
-			mess_type = mess;
-			mess_type = mess_type.Substring(0,mess_type.IndexOf(": ") +2);
+			mess_type = mess.Substring(0,mess.IndexOf(": ") +2);
 			mess_val = mess.Substring(mess.IndexOf(": ") +2);
 
 			switch (mess_type)
@@ -1364,9 +1359,8 @@ namespace FlatFieldProjectCore
 /////////////Properties
 		public string RawFile
 		{
-			// Throws if RawName is null. Init sets it to empty, so it is never null after
-			// construction.
-			get{return RawName.ToString();}
+			// Init sets it to empty, so it is never null after construction.
+			get{return RawName;}
 			set{
 					// A path that does not exist leaves the previous name in place and only shows
 					// a message. The same applies to FlatFile and DarkFile.
@@ -1381,7 +1375,7 @@ namespace FlatFieldProjectCore
 
 		public string FlatFile
 		{
-			get{return FlatName.ToString();}
+			get{return FlatName;}
 			
 			set{
 					if (File.Exists(value))
@@ -1393,7 +1387,7 @@ namespace FlatFieldProjectCore
 
 		public string DarkFile
 		{
-			get{return DarkName.ToString();}
+			get{return DarkName;}
 			
 			set{
 					if (File.Exists(value))
@@ -1408,7 +1402,7 @@ namespace FlatFieldProjectCore
 		/// </summary>
 		public string ProFile
 		{
-			get{return ProName.ToString();}
+			get{return ProName;}
 			set{ProName = value;}
 		}
 
