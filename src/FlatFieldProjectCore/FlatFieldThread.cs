@@ -97,60 +97,60 @@ namespace FlatFieldProjectCore
 				case Command_Messages.CMD_Load_Orig_File :
 					{
 						// Set Source Image
-						SourceFile = Detail.ToString();
+						SourceFile = Detail;
 						break;
 					}
 		
 				case Command_Messages.CMD_Set_Dest_File :
 					{
 						// Set Destation
-						DestFile = Detail.ToString();
+						DestFile = Detail;
 						break;
 					}
 				case Command_Messages.CMD_Load_Lens_File :
 						{
 							// Set Flat Image
-							CopyFlat(Detail.ToString());
+							CopyFlat(Detail);
 							break;
 						}
 
 				case Command_Messages.CMD_Load_Dark_File :
 						{
 							// Set Dark Image
-							CopyDark(Detail.ToString());
+							CopyDark(Detail);
 							break;
 						}
 
 				case Command_Messages.CMD_ADJ_Alerts :
 					{
-						if(Detail.ToString() == Command_Messages.STR_TRUE)
+						if(Detail == Command_Messages.STR_TRUE)
 							bAlertFlags = true;
-						else if(Detail.ToString() == Command_Messages.STR_FALSE)
+						else if(Detail == Command_Messages.STR_FALSE)
 							bAlertFlags = false;
 						break;
 					}
 				case Command_Messages.CMD_ADJ_Brightness :
 					{	
-						BrightnessValue = (float)System.Convert.ToDouble(Detail.ToString());
+						BrightnessValue = (float)System.Convert.ToDouble(Detail);
 						break;
 					}
 
 				case Command_Messages.CMD_ADJ_Contrast:
 					{
-						ContrastValue = (float)System.Convert.ToDouble(Detail.ToString());
+						ContrastValue = (float)System.Convert.ToDouble(Detail);
 						break;
 					}
 
 				case Command_Messages.CMD_ADJ_Calibration:
 					{
-						GainValue = (float)System.Convert.ToDouble(Detail.ToString());
+						GainValue = (float)System.Convert.ToDouble(Detail);
 						break;
 					}
 			
 				case Command_Messages.CMD_ADJ_Man_Cal:
-					if(Detail.ToString() == Command_Messages.STR_TRUE)
+					if(Detail == Command_Messages.STR_TRUE)
 						ManualCal = true;
-					if(Detail.ToString() == Command_Messages.STR_FALSE)
+					if(Detail == Command_Messages.STR_FALSE)
 						ManualCal = false;
 					break;
 			
@@ -158,14 +158,14 @@ namespace FlatFieldProjectCore
 					{
 						// Any detail other than exactly TRUE or FALSE is ignored and no event is
 						// raised.
-						if(Detail.ToString() == Command_Messages.STR_TRUE)
+						if(Detail == Command_Messages.STR_TRUE)
 						{
 							// Raising FFT_Event with no subscribers throws a
 							// NullReferenceException.
 							FFT_Event(Process_Number, Command_Messages.CMD_TERMINATE+Command_Messages.STR_TRUE);
 							this.TerminateMe = true;
 						}
-						if(Detail.ToString() == Command_Messages.STR_FALSE)
+						if(Detail == Command_Messages.STR_FALSE)
 						{
 							FFT_Event(Process_Number, Command_Messages.CMD_TERMINATE+Command_Messages.STR_FALSE);
 							this.TerminateMe = false;
@@ -425,7 +425,7 @@ namespace FlatFieldProjectCore
 			else
 			{
 				V1 = (1/(FF - Dark))*128;
-				COUT = (float)(COUT*V1);
+				COUT = COUT*V1;
 			}
 
 			return COUT;
@@ -439,7 +439,7 @@ namespace FlatFieldProjectCore
 		{
 			float Lum = 0.0f;
 
-			Lum = (float)(0.299f*Red + 0.587f*Grn + 0.114f*Blu);
+			Lum = 0.299f*Red + 0.587f*Grn + 0.114f*Blu;
 
 			return Lum;
 		}
@@ -662,7 +662,7 @@ namespace FlatFieldProjectCore
 		{
 			get
 			{
-				return SourceName.ToString();
+				return SourceName;
 			}
 			set
 			{
@@ -679,7 +679,7 @@ namespace FlatFieldProjectCore
 		{
 			get
 			{
-				return DestName.ToString();
+				return DestName;
 			}
 			set
 			{
