@@ -97,9 +97,9 @@ namespace Main
 				Project = 				new FlatFieldCore(System.Environment.ProcessorCount);
 				// Reads the designer defaults from the text boxes. float.Parse follows the current
 				// culture, so "0.8" may fail where the comma is the decimal mark.
-				Project.GainValue = 		float.Parse(txtGain.Text.ToString());
-				Project.BrightnessValue = 	float.Parse(txtBright.Text.ToString());
-				Project.ContrastValue = 	float.Parse(txtContrast.Text.ToString());
+				Project.GainValue = 		float.Parse(txtGain.Text);
+				Project.BrightnessValue = 	float.Parse(txtBright.Text);
+				Project.ContrastValue = 	float.Parse(txtContrast.Text);
 				// Clearing this fires cbManualCal_CheckedChanged, which also disables txtGain.
 				// Project must already exist here, because the handler writes to it.
 				cbManualCal.Checked =		false;
@@ -405,9 +405,7 @@ namespace Main
 				{
 					// Redisplay
 
-					if (Project.RawFile == string.Empty){}
-						else
-
+					if (Project.RawFile != string.Empty)
 					{
 						try
 						{
@@ -459,7 +457,7 @@ namespace Main
 					try
 					{
 						//Find Source Path
-						SourcePath = ofdFileOpen.FileName.ToString();
+						SourcePath = ofdFileOpen.FileName;
 						SourceFileName = SourcePath;
 						
 						//Post to label
@@ -475,7 +473,7 @@ namespace Main
 						FilePrefix = FilePrefix.Substring(0,FilePrefix.LastIndexOf("."));
 
 						//Find Marker <char>#####
-						intMarker = FilePrefix.LastIndexOf(txtMarker.Text.ToString());
+						intMarker = FilePrefix.LastIndexOf(txtMarker.Text);
 						
 						//Extract counter
 						TempPrefix = FilePrefix.Substring(intMarker + 1);
@@ -493,7 +491,7 @@ namespace Main
 						// picked file name. Example: "img_0042" gives TempPrefix "0042",
 						// CheckString "0000", uiCounter 42, so strCounter is "00" + "42" = "0042".
 						// A counter wider than the original digits makes Substring throw.
-						strCounter = (CheckString.Substring((strCounter.Length))) + strCounter.ToString();
+						strCounter = (CheckString.Substring((strCounter.Length))) + strCounter;
 						
 						//Reattach Prefix							
 						FilePrefix = FilePrefix.Substring(0 , intMarker);
@@ -502,7 +500,7 @@ namespace Main
 
 						//check for file to be greater than 1
 						//______________________________________________________________________________
-						uint Stop = UInt32.Parse(txtFiles.Text.ToString());
+						uint Stop = UInt32.Parse(txtFiles.Text);
 
 						// Runs from uiCounter to uiCounter + Stop inclusive, but strCounter is
 						// never advanced inside the loop, so every pass tests the same first file
@@ -510,11 +508,11 @@ namespace Main
 						for(j = uiCounter; j <= (uiCounter + Stop); j++) // Check for first file
 						{
 
-							TempString = SourcePath + FilePrefix + txtMarker.Text + strCounter.ToString() + ".bmp";
+							TempString = SourcePath + FilePrefix + txtMarker.Text + strCounter + ".bmp";
 
 							if(System.IO.File.Exists(TempString))
 							{
-								Project.RawFile = SourcePath + FilePrefix + txtMarker.Text + strCounter.ToString() + ".bmp";
+								Project.RawFile = SourcePath + FilePrefix + txtMarker.Text + strCounter + ".bmp";
 							}
 
 						}
@@ -525,9 +523,7 @@ namespace Main
 						if (rbOriginal.Checked)
 						{
 							// Redisplay
-							if (Project.RawFile == string.Empty){}
-							else
-							
+							if (Project.RawFile != string.Empty)
 							{
 								tempmap = new Bitmap(Project.RawFile);
 								if (pbOutput.Image != null) pbOutput.Image.Dispose();
@@ -539,8 +535,8 @@ namespace Main
 						// Check for true and update button process memeber
 						//______________________________________________________________________________
 						cmdProcess.Enabled = Project.ProcessCheck(false) && 
-												DestinationPath.ToString() != String.Empty && 
-												SourcePath.ToString() != String.Empty;
+												DestinationPath != String.Empty && 
+												SourcePath != String.Empty;
 
 					}
 					catch(Exception ex)
@@ -563,14 +559,14 @@ namespace Main
 				//Find Destination Info							
 				if(fbdDestination.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 				{					
-					DestinationPath = fbdDestination.SelectedPath.ToString();
+					DestinationPath = fbdDestination.SelectedPath;
 					// Throws if the selected path has no directory separator.
 					lblDestFold.Text = DestinationPath.Substring(DestinationPath.LastIndexOf(System.IO.Path.DirectorySeparatorChar));
 				}
 
 				// Check for true and update button process memeber
 				//______________________________________________________________________________
-				cmdProcess.Enabled = Project.ProcessCheck(false) && DestinationPath.ToString() != string.Empty && SourcePath.ToString() != string.Empty;
+				cmdProcess.Enabled = Project.ProcessCheck(false) && DestinationPath != string.Empty && SourcePath != string.Empty;
 																
 			} // End function cmdDestRaw_Click
 
@@ -644,10 +640,7 @@ namespace Main
 				string DestParseTemp;
 				bool DONE;
 
-				string TempString;
-
 				//Reset - Default
-				TempString = string.Empty;
 				DONE = false;
 				rbResult.Checked = false;
 				rbOriginal.Checked = true;
@@ -657,9 +650,9 @@ namespace Main
 				rbOriginal_CheckedChanged(sender,e);
 				Application.DoEvents();
 							
-				// The name is misleading: this is true in Single mode. BatchMode(!batch) at the
-				// end puts the mode controls back to match the current mode.
-				bool batch = rbSingle.Checked;
+				// BatchMode(!single) at the end puts the mode controls back to match the current
+				// mode.
+				bool single = rbSingle.Checked;
 
 				// Locks the controls before the run. SystemLock inverts its argument, so true
 				// disables the inputs and enables Cancel.
@@ -721,7 +714,7 @@ namespace Main
 				{
 					//Number of images to be processed
 					uint Stop;
-					if (!UInt32.TryParse(txtFiles.Text.ToString(), out Stop))
+					if (!UInt32.TryParse(txtFiles.Text, out Stop))
 						MessageBox.Show("Error: # of Files to Process is not a number", "Processing: FAILED");
 					// The bar is sized to the requested file count, even though missing files are
 					// skipped.
@@ -762,7 +755,7 @@ namespace Main
 								FilePrefix = FilePrefix.Substring(0,FilePrefix.LastIndexOf("."));
 
 								//Find Marker <char>#####
-								int intMarker = FilePrefix.LastIndexOf(txtMarker.Text.ToString());
+								int intMarker = FilePrefix.LastIndexOf(txtMarker.Text);
 								
 								//Extract counter
 								string TempPrefix = FilePrefix.Substring(intMarker + 1);
@@ -780,7 +773,7 @@ namespace Main
 								// Same zero padding as in the browse handler: the width comes from
 								// the digits of the selected file. With "img_099" the width is 3,
 								// so counters up to 999 fit.
-								strCounter = (DestParseTemp.Substring((strCounter.Length))) + strCounter.ToString();
+								strCounter = (DestParseTemp.Substring((strCounter.Length))) + strCounter;
 								
 								//Reattach Prefix							
 								FilePrefix = FilePrefix.Substring(0 , intMarker);
@@ -801,20 +794,20 @@ namespace Main
 											// Substring throws. strCounter then keeps i without
 											// padding, which is the next name.
 											strCounter = i.ToString();
-											strCounter = (DestParseTemp.Substring((strCounter.Length))) + strCounter.ToString();
+											strCounter = (DestParseTemp.Substring((strCounter.Length))) + strCounter;
 										}
 										catch
 										{
 										}
 
-										ParseTemp = SourcePath + FilePrefix + txtMarker.Text + strCounter.ToString() + ".bmp";								
+										ParseTemp = SourcePath + FilePrefix + txtMarker.Text + strCounter + ".bmp";								
 							
 										//check for file to be greater than 1
 										if(System.IO.File.Exists(ParseTemp))
 										{
 											//Not the Core running this event?
-											Project.RawFile = SourcePath + FilePrefix + txtMarker.Text + strCounter.ToString() + ".bmp";
-											Project.ProFile = DestinationPath + System.IO.Path.DirectorySeparatorChar + FilePrefix + txtMarker.Text + strCounter.ToString() + ".bmp";
+											Project.RawFile = SourcePath + FilePrefix + txtMarker.Text + strCounter + ".bmp";
+											Project.ProFile = DestinationPath + System.IO.Path.DirectorySeparatorChar + FilePrefix + txtMarker.Text + strCounter + ".bmp";
 
 											//Allocate difinition for batch mode
 											DONE = Project.Process1B();				
@@ -829,16 +822,16 @@ namespace Main
 										// overflowing counter throws here and ends the whole batch
 										// through the outer catch.
 										strCounter = i.ToString();
-										strCounter = (DestParseTemp.Substring((strCounter.Length))) + strCounter.ToString();
+										strCounter = (DestParseTemp.Substring((strCounter.Length))) + strCounter;
 
-										ParseTemp = SourcePath + FilePrefix + txtMarker.Text + strCounter.ToString() + ".bmp";								
+										ParseTemp = SourcePath + FilePrefix + txtMarker.Text + strCounter + ".bmp";								
 							
 										//check for file to be greater than 1
 										if(System.IO.File.Exists(ParseTemp))
 										{
 											//Not the Core running this event?
-											Project.RawFile = SourcePath + FilePrefix + txtMarker.Text + strCounter.ToString() + ".bmp";
-											Project.ProFile = DestinationPath + System.IO.Path.DirectorySeparatorChar + FilePrefix + txtMarker.Text + strCounter.ToString() + ".bmp";
+											Project.RawFile = SourcePath + FilePrefix + txtMarker.Text + strCounter + ".bmp";
+											Project.ProFile = DestinationPath + System.IO.Path.DirectorySeparatorChar + FilePrefix + txtMarker.Text + strCounter + ".bmp";
 								
 											//Allocate difinition for batch mode
 											DONE = Project.Process1L();				
@@ -879,7 +872,7 @@ namespace Main
 									// char.Parse throws when the marker box is empty or holds more
 									// than one character. txtMarker_TextChanged cuts it to one
 									// character, but it can still be empty; the catch reports it.
-									separator = char.Parse(txtMarker.Text.ToString());
+									separator = char.Parse(txtMarker.Text);
 									// The multi core batch is handed over as a whole. Progress
 									// comes back through FFC_Progress_Event and cancellation
 									// through Project.Cancel.
@@ -899,7 +892,7 @@ namespace Main
 				} // End Batched Images
 
 				SystemLock(false);
-				BatchMode(!batch);
+				BatchMode(!single);
 
 				rbOriginal.Checked = false;
 				rbResult.Checked = true;
@@ -924,8 +917,7 @@ namespace Main
 			private void rbOriginal_CheckedChanged(object sender, EventArgs e)
 			{
 				// Display Original Image
-				if (Project.RawFile == string.Empty){}
-				else
+				if (Project.RawFile != string.Empty)
 					{
 						try
 						{
@@ -948,8 +940,7 @@ namespace Main
 			private void rbFlatField_CheckedChanged(object sender, EventArgs e)
 			{
 				// Disiplay Flat Field Image
-				if (Project.FlatFile == string.Empty){}
-				else
+				if (Project.FlatFile != string.Empty)
 				{
 					try
 					{
@@ -972,8 +963,7 @@ namespace Main
 			private void rbDarkRef_CheckedChanged(object sender, EventArgs e)
 			{
 				// Display Dark Reference Image
-				if (Project.DarkFile == string.Empty){}
-				else
+				if (Project.DarkFile != string.Empty)
 				{
 					try
 					{
@@ -996,12 +986,11 @@ namespace Main
 			private void rbResult_CheckedChanged(object sender, EventArgs e)
 			{
 				// Disiplay Result Image
-				if (Project.ProFile == string.Empty){}
-				else
+				if (Project.ProFile != string.Empty)
 				{
 					try
 					{
-						Bitmap tempmap = new Bitmap(Project.ProFile.ToString());
+						Bitmap tempmap = new Bitmap(Project.ProFile);
 						if (pbOutput.Image != null) pbOutput.Image.Dispose();
 						pbOutput.Image = tempmap;
 					}
@@ -1039,9 +1028,9 @@ namespace Main
 			{
 				float tempel = 0;
 				
-				if(txtGain.Text.ToString() != string.Empty)
+				if(txtGain.Text != string.Empty)
 				{
-					bool isNumber = float.TryParse(txtGain.Text.ToString(), out tempel);
+					bool isNumber = float.TryParse(txtGain.Text, out tempel);
 
 					//Top & Bottom Limit
 					//__________________________________________________________________________________
@@ -1069,11 +1058,11 @@ namespace Main
 			{
 				float tempel = 0;
 				
-				if(txtBright.Text.ToString() != string.Empty)
+				if(txtBright.Text != string.Empty)
 				{
 					// TryParse leaves 0 on bad input, so non numeric text sets brightness to 0
 					// instead of being rejected.
-					float.TryParse(txtBright.Text.ToString(), out tempel);
+					float.TryParse(txtBright.Text, out tempel);
 
 					//Top & Bottom Limit
 					//__________________________________________________________________________________
@@ -1098,9 +1087,9 @@ namespace Main
 			{
 				float tempel = 0;
 				
-				if(txtContrast.Text.ToString() != string.Empty)
+				if(txtContrast.Text != string.Empty)
 				{
-					bool isNumber = float.TryParse(txtContrast.Text.ToString(), out tempel);
+					bool isNumber = float.TryParse(txtContrast.Text, out tempel);
 
 					//Top & Bottom Limit
 					//__________________________________________________________________________________
@@ -1149,7 +1138,7 @@ namespace Main
 				BatchMode(true);
 				
 				// Process Handler
-				cmdProcess.Enabled = Project.ProcessCheck(false) && DestinationPath.ToString() != string.Empty && SourcePath.ToString() != string.Empty;
+				cmdProcess.Enabled = Project.ProcessCheck(false) && DestinationPath != string.Empty && SourcePath != string.Empty;
 			} // End function free/batch
 
 
